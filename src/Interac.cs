@@ -1,0 +1,40 @@
+using System;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityEngine.UI;
+
+[Serializable]
+public class Interac : MonoBehaviour
+{
+	public virtual void Start()
+	{
+	}
+
+	public virtual void Update()
+	{
+		bool b;
+		b = true;
+		if (INICIO.CIUDADELA == b)
+		{
+			if (gameObject.name == "ALLs")
+				((Behaviour)(Image)GetComponent(typeof(Image))).enabled = false;
+			if (gameObject.name == "AllText")
+				((Behaviour)(Text)GetComponent(typeof(Text))).enabled = false;
+		}
+		else
+		{
+			if (gameObject.name == "ALLs")
+				((Behaviour)(Image)GetComponent(typeof(Image))).enabled = true;
+			if (gameObject.name == "AllText")
+				((Behaviour)(Text)GetComponent(typeof(Text))).enabled = true;
+		}
+	}
+
+	public virtual void Main()
+	{
+	}
+
+	public Interac()
+	{
+	}
+}
