@@ -3,7 +3,6 @@ using System.Collections;
 using System.IO;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class LecturaFinal : MonoBehaviour

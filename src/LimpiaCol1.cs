@@ -9,10 +9,10 @@ public class LimpiaCol1 : MonoBehaviour {
 	
 	}
 	/// <summary>
-	/// Shows object a only while INICIO.CARG is true, and sets it again every frame.
+	/// Shows object a only while INICIO.Carg is true, and sets it again every frame.
 	/// </summary>
 	void Update () {
-		if (INICIO.CARG == true)
+		if (INICIO.Carg == true)
 			a.SetActive (true);
 		else
 			a.SetActive (false);
