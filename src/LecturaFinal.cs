@@ -21,7 +21,7 @@ public class LecturaFinal : MonoBehaviour
 
 	public virtual IEnumerator Start()
 	{
-		INICIO.USER = User;
+		User = INICIO.USER;
 		www = new WWW(RuntimeServices.op_Addition("http://www.game-server.example/EAW2/", User));
 		yield return www;
 		Ruta = Path.Combine(Application.persistentDataPath, "Pmaore1/");
