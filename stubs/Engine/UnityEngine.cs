@@ -29,7 +29,7 @@ namespace UnityEngine
 			if (o is GameObject g)
 			{
 				GameObject.all.Remove(g);
-				g.components.ForEach(c => c.destroyed = true);
+				g.components.ForEach(c => { c.destroyed = true; c.gameObject = null; });
 			}
 		}
 	}
