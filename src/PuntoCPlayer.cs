@@ -73,6 +73,76 @@ var  t= true;
 	
 	
 	public  void  Load (){
+		// Reads back the file that Save writes for this player; the filler lines, the blank message
+		// line and the three fields that make up the file's name are not read.
+		path = "{" + INICIO.MiPlayerON + "@" + INICIO.Puntos + "$" + INICIO.FLAG + "}&";
+		string[] FileTxt = File.ReadAllLines (Ruta+path);
+		INICIO.NIVEL = float.Parse (FileTxt[35]);
+		INICIO.Gold = int.Parse (FileTxt[36]);
+		INICIO.Wood = int.Parse (FileTxt[37]);
+		INICIO.Iron = int.Parse (FileTxt[38]);
+		INICIO.Baya = int.Parse (FileTxt[39]);
+		INICIO.Population = int.Parse (FileTxt[40]);
+		INICIO.Sword = int.Parse (FileTxt[41]);
+		INICIO.Arrow = int.Parse (FileTxt[42]);
+		INICIO.Shield = int.Parse (FileTxt[43]);
+		INICIO.Arqueros = int.Parse (FileTxt[44]);
+		INICIO.Mago1 = int.Parse (FileTxt[45]);
+		INICIO.Mago2 = int.Parse (FileTxt[46]);
+		INICIO.Guerreros = int.Parse (FileTxt[47]);
+		INICIO.Pikeros = int.Parse (FileTxt[48]);
+		INICIO.Assasin = int.Parse (FileTxt[49]);
+		INICIO.Caballero = int.Parse (FileTxt[50]);
+		INICIO.Caballero2 = int.Parse (FileTxt[51]);
+		INICIO.Catapulta = int.Parse (FileTxt[52]);
+		INICIO.Cannon = int.Parse (FileTxt[53]);
+		INICIO.Minero = int.Parse (FileTxt[54]);
+		INICIO.Carpintero = int.Parse (FileTxt[55]);
+		INICIO.Recolector = int.Parse (FileTxt[56]);
+		INICIO.AlmacenGeneral = int.Parse (FileTxt[57]);
+		INICIO.CENTROCIUDAD = int.Parse (FileTxt[58]);
+		INICIO.ALMACEN = int.Parse (FileTxt[59]);
+		INICIO.HERRERO = int.Parse (FileTxt[60]);
+		INICIO.CARPINTERO = int.Parse (FileTxt[61]);
+		INICIO.Archery = int.Parse (FileTxt[62]);
+		INICIO.Pikeman = int.Parse (FileTxt[63]);
+		INICIO.Wizar = int.Parse (FileTxt[64]);
+		INICIO.CaballeroX = int.Parse (FileTxt[65]);
+		INICIO.CatapultaX = int.Parse (FileTxt[66]);
+		INICIO.CannonX = int.Parse (FileTxt[67]);
+		INICIO.AssasinX = int.Parse (FileTxt[68]);
+		INICIO.Caballero2X = int.Parse (FileTxt[69]);
+		INICIO.Mago2X = int.Parse (FileTxt[70]);
+		PositionMap.X = int.Parse (FileTxt[71]);
+		PositionMap.Y = int.Parse (FileTxt[72]);
+		EnergiaConstruccion.Atacado = int.Parse (FileTxt[73]);
+		INICIO.TradeMejora = int.Parse (FileTxt[74]);
+		INICIO.Tuto = int.Parse (FileTxt[75]);
+		INICIO.X1 = int.Parse (FileTxt[76]);
+		INICIO.TradeON = int.Parse (FileTxt[77]);
+		INICIO.Abandonos = int.Parse (FileTxt[78]);
+		INICIO.Balistica = int.Parse (FileTxt[79]);
+		INICIO.NAlm = int.Parse (FileTxt[80]);
+		INICIO.TORRE1 = int.Parse (FileTxt[81]);
+		INICIO.TORRE2 = int.Parse (FileTxt[82]);
+		INICIO.TORRE3 = int.Parse (FileTxt[83]);
+		INICIO.TOWER = int.Parse (FileTxt[84]);
+		INICIO.Abandonos2 = int.Parse (FileTxt[85]);
+		INICIO.Magic = int.Parse (FileTxt[89]);
+		INICIO.GuerreroX = int.Parse (FileTxt[90]);
+		INICIO.BARRACAS = int.Parse (FileTxt[91]);
+		INICIO.TORRE4 = int.Parse (FileTxt[92]);
+		INICIO.TERRENO = int.Parse (FileTxt[94]);
+		INICIO.ReseteoPuntos = int.Parse (FileTxt[95]);
+		INICIO.Cannon1 = int.Parse (FileTxt[96]);
+		INICIO.Cannon2 = int.Parse (FileTxt[97]);
+		INICIO.Cannon3 = int.Parse (FileTxt[98]);
+		INICIO.Cannon4 = int.Parse (FileTxt[99]);
+		INICIO.HorseX = int.Parse (FileTxt[100]);
+		INICIO.Horse = int.Parse (FileTxt[101]);
+		INICIO.CAPILLA = int.Parse (FileTxt[102]);
+		INICIO.Titan = int.Parse (FileTxt[103]);
+		INICIO.TitanSelect = int.Parse (FileTxt[104]);
 	}
 
 	public void Main (){

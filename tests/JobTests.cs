@@ -283,6 +283,28 @@ public class JobTests
 	}
 
 	[Fact]
+	public void PlayerSaveAndLoadRequests()
+	{
+		INICIO.Puntos = 5;
+		Host home = Program.Home();
+		while (!home.objects["UPloader2"].activeSelf)
+			home.Frame();
+		INICIO.Gold = 41;
+		INICIO.NIVEL = 3.5f;
+		PositionMap.X = 8;
+		INICIO.TitanSelect = 2;
+		INI.SalvarName = true;
+		home.Frame();
+		INICIO.Gold = INICIO.TitanSelect = PositionMap.X = 0;
+		INICIO.NIVEL = 0;
+		INI.CargarName = true;
+		home.Frame();
+		Assert.False(INI.SalvarName || INI.CargarName);
+		Assert.Equal(new[] { 41, 8, 2 }, new[] { INICIO.Gold, PositionMap.X, INICIO.TitanSelect });
+		Assert.Equal(3.5f, INICIO.NIVEL);
+	}
+
+	[Fact]
 	public void BackToLevelOne()
 	{
 		Host home = Program.Home();
