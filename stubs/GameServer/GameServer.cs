@@ -13,9 +13,11 @@ public static class GameServer
 	{
 		WebApplication app = WebApplication.Create();
 		app.Urls.Add("http://127.0.0.1:" + port);
-		app.MapGet("/EAW2/{name}", (string name) => File.Exists(Path.Combine(folder, name))
-			? Results.Text(File.ReadAllText(Path.Combine(folder, name)))
-			: Results.NotFound());
+		app.MapGet("/EAW2/{name}", (string name) =>
+		{
+			string save = Path.Combine(folder, name);
+			return File.Exists(save) ? Results.Text(File.ReadAllText(save)) : Results.NotFound();
+		});
 		app.Start();
 		return app;
 	}
