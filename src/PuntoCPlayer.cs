@@ -20,8 +20,8 @@ public class PuntoCPlayer : MonoBehaviour
 	// Use this for initialization
 	public IEnumerator Start () {
 
-        // Ruta is still null during these waits, so a Save requested through INI.SalvarName in
-        // this time would combine a null folder with the file name.
+        // Ruta is still null during this wait, so Update leaves a save or load request raised
+        // until it is set.
         yield return new WaitForSeconds (0.1f);
 		// The trailing slash matters because Save joins Ruta and the file name with plain
 		// concatenation, not Path.Combine.
@@ -45,11 +45,11 @@ var  t= true;
 
 		// Each flag is cleared before acting, so one request runs exactly once even if Save or
 		// Load throws.
-		if (object.Equals(INI.SalvarName, true)) {
+		if (object.Equals(INI.SalvarName, true) && Ruta != null) {
 			INI.SalvarName = false;
 			Save ();
 		}
-		if (INI.CargarName == t ) {
+		if (INI.CargarName == t && Ruta != null) {
 			INI.CargarName = false;
 			Load ();
 		}
