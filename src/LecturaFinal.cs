@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -22,7 +21,7 @@ public class LecturaFinal : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		User = INICIO.USER;
-		www = new WWW(RuntimeServices.op_Addition("http://www.game-server.example/EAW2/", User));
+		www = new WWW("http://www.game-server.example/EAW2/" + User);
 		yield return www;
 		Ruta = Path.Combine(Application.persistentDataPath, "Pmaore1/");
 		if ((UnityEngine.Object)city != (UnityEngine.Object)null)
@@ -33,7 +32,7 @@ public class LecturaFinal : MonoBehaviour
 		INICIO.IronENEt = INICIO.IronENEt / 2 + INICIO.IronENE;
 		TEXTO = string.Empty;
 		for (int i = 0; i < 34; i++)
-			TEXTO = RuntimeServices.op_Addition(RuntimeServices.op_Addition(TEXTO, "\n"), INICIO.a[UnityEngine.Random.Range(0, 38)]);
+			TEXTO = TEXTO + "\n" + INICIO.a[UnityEngine.Random.Range(0, 38)];
 		object[] values = new object[]
 		{
 			INICIO.NIVEL, INICIO.GoldENEt, INICIO.WoodENEt, INICIO.IronENEt, INICIO.BayaENEt,
@@ -54,8 +53,8 @@ public class LecturaFinal : MonoBehaviour
 			INICIO.Titan, INICIO.TitanSelect, INICIO.TitanOn
 		};
 		for (int i = 0; i < values.Length; i++)
-			TEXTO = RuntimeServices.op_Addition(RuntimeServices.op_Addition(TEXTO, "\n"), values[i]);
-		File.WriteAllText(RuntimeServices.op_Addition(Ruta, User), TEXTO);
+			TEXTO = TEXTO + "\n" + values[i];
+		File.WriteAllText(Ruta + User, TEXTO);
 		((TextMesh) UpLoader.GetComponent(typeof(TextMesh))).text = User;
 		UpLoader.SetActive(true);
 	}

@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.IO;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.UI;
 
@@ -25,14 +24,14 @@ public class LecturaInicial : MonoBehaviour
 	public virtual IEnumerator Start()
 	{
 		yield return new WaitForSeconds(0.3f);
-		User = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("{", INICIO.MiPlayerON), "@"), (object)INICIO.Puntos), "$"), (object)INICIO.FLAG), "}&");
-		www = new WWW(RuntimeServices.op_Addition("http://www.game-server.example/EAW2/", User));
+		User = "{" + INICIO.MiPlayerON + "@" + INICIO.Puntos + "$" + INICIO.FLAG + "}&";
+		www = new WWW("http://www.game-server.example/EAW2/" + User);
 		yield return www;
 		Ruta = Path.Combine(Application.persistentDataPath, "Pmaore1/");
 		if (!Directory.Exists(Ruta))
 			Directory.CreateDirectory(Ruta);
-		File.WriteAllText(RuntimeServices.op_Addition(Ruta, User), www.text);
-		string[] FileTxt = File.ReadAllLines(RuntimeServices.op_Addition(Ruta, User));
+		File.WriteAllText(Ruta + User, www.text);
+		string[] FileTxt = File.ReadAllLines(Ruta + User);
 		if (((System.Array)FileTxt).Length < 89)
 		{
 			INISub.SetActive(true);
@@ -51,7 +50,7 @@ public class LecturaInicial : MonoBehaviour
 			INICIO.ATACADO = false;
 			city.SetActive(true);
 			((Text) Usuario.GetComponent(typeof(Text))).text = FileTxt[86];
-			INICIO.UserVenga = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("{", FileTxt[86]), "@"), FileTxt[87]), "$"), FileTxt[88]), "}");
+			INICIO.UserVenga = "{" + FileTxt[86] + "@" + FileTxt[87] + "$" + FileTxt[88] + "}";
 		}
 		INICIO.Salvar = true;
 		INISub.SetActive(true);
