@@ -40,7 +40,7 @@ public class Grupos : MonoBehaviour
 		else
 		{
 			// A second press restores speed as 1 + INICIO.X1, so X1 = 1 gives timeScale 2.
-			UnityEngine.Time.timeScale = (float) (1 + INICIO.X1);
+			UnityEngine.Time.timeScale = 1 + INICIO.X1;
 			INICIO.SelecUnity = false;
 			NoTocar.SetActive(false);
 		}
@@ -67,7 +67,7 @@ public class Grupos : MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.Time.timeScale = (float) (1 + INICIO.X1);
+			UnityEngine.Time.timeScale = 1 + INICIO.X1;
 			INICIO.SelecUnity = false;
 			NoTocar.SetActive(false);
 		}
@@ -94,7 +94,7 @@ public class Grupos : MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.Time.timeScale = (float) (1 + INICIO.X1);
+			UnityEngine.Time.timeScale = 1 + INICIO.X1;
 			INICIO.SelecUnity = false;
 			NoTocar.SetActive(false);
 		}
@@ -121,7 +121,7 @@ public class Grupos : MonoBehaviour
 		}
 		else
 		{
-			UnityEngine.Time.timeScale = (float) (1 + INICIO.X1);
+			UnityEngine.Time.timeScale = 1 + INICIO.X1;
 			INICIO.SelecUnity = false;
 			NoTocar.SetActive(false);
 		}

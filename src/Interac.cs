@@ -16,16 +16,16 @@ public class Interac : MonoBehaviour
 		if (INICIO.CIUDADELA == b)
 		{
 			if (gameObject.name == "ALLs")
-				((Behaviour)(Image)GetComponent(typeof(Image))).enabled = false;
+				((Image)GetComponent(typeof(Image))).enabled = false;
 			if (gameObject.name == "AllText")
-				((Behaviour)(Text)GetComponent(typeof(Text))).enabled = false;
+				((Text)GetComponent(typeof(Text))).enabled = false;
 		}
 		else
 		{
 			if (gameObject.name == "ALLs")
-				((Behaviour)(Image)GetComponent(typeof(Image))).enabled = true;
+				((Image)GetComponent(typeof(Image))).enabled = true;
 			if (gameObject.name == "AllText")
-				((Behaviour)(Text)GetComponent(typeof(Text))).enabled = true;
+				((Text)GetComponent(typeof(Text))).enabled = true;
 		}
 	}
 

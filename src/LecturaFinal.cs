@@ -24,7 +24,7 @@ public class LecturaFinal : MonoBehaviour
 		www = new WWW("http://www.game-server.example/EAW2/" + User);
 		yield return www;
 		Ruta = Path.Combine(Application.persistentDataPath, "Pmaore1/");
-		if ((UnityEngine.Object)city != (UnityEngine.Object)null)
+		if (city != null)
 			city.SetActive(true);
 		INICIO.BayaENEt = INICIO.BayaENEt / 2 + INICIO.BayaENE;
 		INICIO.WoodENEt = INICIO.WoodENEt / 2 + INICIO.WoodENE;

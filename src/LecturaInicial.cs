@@ -32,7 +32,7 @@ public class LecturaInicial : MonoBehaviour
 			Directory.CreateDirectory(Ruta);
 		File.WriteAllText(Ruta + User, www.text);
 		string[] FileTxt = File.ReadAllLines(Ruta + User);
-		if (((System.Array)FileTxt).Length < 89)
+		if (FileTxt.Length < 89)
 		{
 			INISub.SetActive(true);
 			yield break;
@@ -41,9 +41,9 @@ public class LecturaInicial : MonoBehaviour
 		INICIO.Wood = int.Parse(FileTxt[37]);
 		INICIO.Iron = int.Parse(FileTxt[38]);
 		INICIO.Baya = int.Parse(FileTxt[39]);
-		if (((System.Array)FileTxt).Length > 94)
+		if (FileTxt.Length > 94)
 			INICIO.MENSAJE = FileTxt[93];
-		if (((System.Array)FileTxt).Length > 95)
+		if (FileTxt.Length > 95)
 			INICIO.TERRENOene = int.Parse(FileTxt[94]);
 		if (FileTxt[86] != INICIO.MiPlayerON)
 		{
