@@ -10,7 +10,7 @@ public class Grupos : MonoBehaviour
 	{
 		// The first group button is shown once INICIO.CENTROCIUDAD is zero or more, and is
 		// re-enabled every frame.
-		if (!(INICIO.CENTROCIUDAD < 0))
+		if (INICIO.CENTROCIUDAD >= 0)
 		{
 			lv[0].SetActive(true);
 		}
@@ -129,9 +129,8 @@ public class Grupos : MonoBehaviour
 
 	public virtual void GrupON()
 	{
-		bool encendido = true;
 		// Flips GruposON and shows or hides X to match.
-		if (INICIO.GruposON == encendido)
+		if (INICIO.GruposON)
 		{
 			INICIO.GruposON = false;
 			X.SetActive(false);

@@ -11,9 +11,7 @@ public class Interac : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool b;
-		b = true;
-		if (INICIO.CIUDADELA == b)
+		if (INICIO.CIUDADELA)
 		{
 			if (gameObject.name == "ALLs")
 				((Image)GetComponent(typeof(Image))).enabled = false;

@@ -16,15 +16,13 @@ public class LookAt : MonoBehaviour {
 	// Update is called once per frame
 	void Update () {
 		transform.LookAt (CAM.transform);
-		int F = 0;
-		Quaternion A = transform.rotation;
+		Quaternion rotacion = transform.rotation;
 		// The x and z quaternion components are zeroed without renormalising, which roughly keeps
 		// only the yaw so the label stays upright.
-		A.x = F;
-		transform.rotation = A;
-		F = 0;
-		A = transform.rotation;
-		A.z = F;
-		transform.rotation = A;
+		rotacion.x = 0;
+		transform.rotation = rotacion;
+		rotacion = transform.rotation;
+		rotacion.z = 0;
+		transform.rotation = rotacion;
 	}
 }

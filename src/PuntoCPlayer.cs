@@ -41,15 +41,13 @@ public class PuntoCPlayer : MonoBehaviour
 	
 
 	public void  Update (){
-var  t= true;
-
 		// Each flag is cleared before acting, so one request runs exactly once even if Save or
 		// Load throws.
-		if (object.Equals(INI.SalvarName, true) && Ruta != null) {
+		if (INI.SalvarName && Ruta != null) {
 			INI.SalvarName = false;
 			Save ();
 		}
-		if (INI.CargarName == t && Ruta != null) {
+		if (INI.CargarName && Ruta != null) {
 			INI.CargarName = false;
 			Load ();
 		}
