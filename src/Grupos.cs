@@ -33,9 +33,6 @@ public class Grupos : MonoBehaviour
 				INICIO.SelecUnity4 = false;
 				INICIO.SelecConst = false;
 			}
-			else
-			{
-			}
 		}
 		else
 		{
@@ -61,9 +58,6 @@ public class Grupos : MonoBehaviour
 				INICIO.SelecUnity4 = false;
 				INICIO.SelecConst = false;
 			}
-			else
-			{
-			}
 		}
 		else
 		{
@@ -88,9 +82,6 @@ public class Grupos : MonoBehaviour
 				INICIO.SelecUnity4 = false;
 				INICIO.SelecConst = false;
 			}
-			else
-			{
-			}
 		}
 		else
 		{
@@ -114,9 +105,6 @@ public class Grupos : MonoBehaviour
 				INICIO.SelecUnity3 = false;
 				INICIO.SelecUnity4 = false;
 				INICIO.SelecConst = false;
-			}
-			else
-			{
 			}
 		}
 		else

@@ -30,8 +30,4 @@ public class Interac : MonoBehaviour
 	public virtual void Main()
 	{
 	}
-
-	public Interac()
-	{
-	}
 }

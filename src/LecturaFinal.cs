@@ -66,8 +66,4 @@ public class LecturaFinal : MonoBehaviour
 	public virtual void Main()
 	{
 	}
-
-	public LecturaFinal()
-	{
-	}
 }

@@ -63,8 +63,4 @@ public class LecturaInicial : MonoBehaviour
 	public virtual void Main()
 	{
 	}
-
-	public LecturaInicial()
-	{
-	}
 }
