@@ -1,4 +1,4 @@
-// One test a job of ../shared/jobs.md, then the error paths that the jobs rest on. Each runs the
+// One test for each script's job, then the error paths that the jobs rest on. Each runs the
 // scripts through the host example's scenes and loop, with the game server stand-in serving a folder.
 using System.IO;
 using System.Linq;
@@ -29,8 +29,7 @@ public class JobTests
 		INICIO.Carg = false;
 	}
 
-	// A save in the layout of jobs.md, cut to its first lines: line 0 blank, 34 fillers, then every
-	// field 0 but those given.
+	// A save cut to its first lines: line 0 blank, 34 fillers, then every field 0 but those given.
 	static void Serve(string name, int length, params (int line, string value)[] fields)
 	{
 		string[] lines = Enumerable.Range(0, 106).Select(i => i == 0 ? "" : i < 35 ? "~" : "0").ToArray();
